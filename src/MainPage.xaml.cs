@@ -124,11 +124,11 @@ namespace jalvaTec
             tbCurrent.Text = String.Format("{1}{0}", generateNumber, placement);
 
             // reveal Element ...
-            foreach (UIElement e in ContentPanel.Children)
+            foreach (UIElement element in ContentPanel.Children)
             {
-                if (e.GetType() == comparer.GetType())
+                if (element.GetType() == comparer.GetType())
                 {
-                    TextBlock t = (TextBlock)e;
+                    TextBlock t = (TextBlock)element;
                     try
                     {
                         int convert = int.Parse(t.Text);
