@@ -47,6 +47,16 @@ namespace Tests
         }
 
         [Fact]
+        public void TheManifestsPageStartsAsTheRootVisual()
+        {
+            App app = Example.Program.Start();
+            Assert.Same(app.RootFrame, app.RootVisual);
+            MainPage shown = Assert.IsType<MainPage>(app.RootFrame.Content);
+            Assert.True(((Button)shown.FindName("btnNew")).IsEnabled);
+            Assert.False(((Button)shown.FindName("btnNext")).IsEnabled);
+        }
+
+        [Fact]
         public void StartEnablesWeiterOnAnEmptyBoard()
         {
             Find("btnNext").Tap();
