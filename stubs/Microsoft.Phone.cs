@@ -27,7 +27,7 @@ namespace Microsoft.Phone.Controls
             {
                 Type application = Application.Current.GetType();
                 XElement xaml = Application.ReadXaml(application.Assembly, source);
-                string pageClass = (string)xaml.Attribute(XName.Get("Class", "http://schemas.microsoft.com/winfx/2006/xaml"));
+                string pageClass = (string)xaml.Attribute(Application.Xaml + "Class");
                 page = Activator.CreateInstance(application.Assembly.GetType(pageClass, true));
             }
             catch (Exception exception)

@@ -77,7 +77,7 @@ namespace System.Windows
             }
         }
 
-        static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
+        internal static readonly XNamespace Xaml = "http://schemas.microsoft.com/winfx/2006/xaml";
 
         static void Fill(object component, object target, XElement element, Dictionary<string, object> names)
         {
